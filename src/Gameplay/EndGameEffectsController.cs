@@ -15,6 +15,17 @@ namespace Gameplay
         float timeDelay = 1.5f;
         public void Update()
         {
+            if (!started)
+            {
+                return;
+            }
+            // Every timeDelay seconds another batch of effects is scheduled.
+            countTime += Time.deltaTime;
+            if (countTime >= timeDelay)
+            {
+                countTime = 0;
+                GetEffects();
+            }
         }
         public void RandomEffect()
         {

@@ -68,7 +68,8 @@ namespace Gameplay.EndGame
 
         public void Share()
         {
-
+            PlatformSpecificServicesProvider.Services.FacebookServices.ShareImage(imagePreview.sprite);
+            Close();
         }
 
         public override void Open()

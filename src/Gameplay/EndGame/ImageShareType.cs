@@ -1,0 +1,8 @@
+namespace Gameplay.EndGame
+{
+    public enum ImageShareType
+    {
+        Screenshot,
+        Promotion
+    }
+}

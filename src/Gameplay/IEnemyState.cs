@@ -1,0 +1,11 @@
+namespace Gameplay
+{
+    public interface IEnemyState
+    {
+        void ToAlertState();
+        void ToAttackState();
+        void ToDieState();
+        void ToRunState();
+        void UpdateState();
+    }
+}

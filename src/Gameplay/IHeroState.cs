@@ -1,0 +1,7 @@
+namespace Gameplay
+{
+    public interface IHeroState
+    {
+        void UpdateState();
+    }
+}
