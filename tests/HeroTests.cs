@@ -63,8 +63,11 @@ public class HeroTests
     [Fact]
     public void RangeHeroSwitchesToACloserEnemyButNotDuringAMeleeAttack()
     {
-        EnemyModel far = SceneBuilder.Enemy("Far", new Vector3(2.5f, 0, 0));
+        EnemyModel far = SceneBuilder.Enemy("Far", new Vector3(0.8f, 0, 0));
         Step(0.1f);
+        SceneBuilder.Enemy("Farther", new Vector3(0.9f, 0, 0));
+        Step(0.1f);
+        Assert.Equal(new[] { far }, Targets);
         List<EnemyModel> removed = new List<EnemyModel>();
         hero.HeroFindTargetController.OnTargetRemoved += removed.Add;
 

@@ -124,7 +124,7 @@ namespace Gameplay
             }
             // The switch is skipped during a range hero's melee attack. RemoveTarget clears the
             // enemy's hold on this hero and raises OnTargetRemoved.
-            if (closestTarget.GetInstanceID() != Targets[0].GetInstanceID() && !HeroModel.HeroAttackController.isMeleeAttackForRangeHero)
+            if (closestTarget.GetInstanceID() != Targets[0].GetInstanceID() && distance < Vector3.Distance(Targets[0].transform.position, HeroModel.CachedPosition) && !HeroModel.HeroAttackController.isMeleeAttackForRangeHero)
             {
 
                 RemoveTarget(Targets[0]);
