@@ -111,7 +111,7 @@ namespace Gameplay
             // The range is divided by 100 to get world units, then squared so it can be compared
             // with sqrMagnitude without a square root. For example, 100 pixels gives 1 unit, which
             // squares to 1.
-            float view = RangeInPixels / 100 ;
+            float view = RangeInPixels / GameData.PIXEL_PER_UNIT;
             view = view * view;
             float sqrMagnitude = (EnemyModel.CachedPosition - enemyModel.CachedPosition).sqrMagnitude;
 
